@@ -18,7 +18,7 @@ public class ShootProjectile : MonoBehaviour
         // Fires once per press, not while held.
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            Rigidbody particle = Instantiate(particlePrefab, Firepoint.position, Firepoint.localRotation);
+            Rigidbody particle = Instantiate(particlePrefab, Firepoint.position, Firepoint.rotation);
             // Pushes along the firepoint's down axis; a single Force-mode call acts for only one
             // physics step.
             particle.AddForce(-Firepoint.up * speed);

@@ -77,7 +77,7 @@ public class MonoBehaviour : Component
         Task.Delay(TimeSpan.FromSeconds(time)).ContinueWith(_ => gameObject.SendMessage(methodName));
 }
 
-public class Transform { public Vector3 position, up = new(0, 1); public Quaternion localRotation; }
+public class Transform { public Vector3 position, up = new(0, 1); public Quaternion rotation; }
 public class RectTransform : Transform { public Vector3 anchoredPosition; }
 public class Collider : Component { }
 public class Collision { public ContactPoint[] contacts; }
